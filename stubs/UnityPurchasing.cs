@@ -51,7 +51,7 @@ namespace UnityEngine.Purchasing
             }
         }
 
-        public bool TryGet(string store, out string id)
+        internal bool TryGet(string store, out string id)
         {
             return dicID.TryGetValue(store, out id);
         }
